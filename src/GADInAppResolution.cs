@@ -1,0 +1,9 @@
+/// <summary>
+/// Zero means success, and other values are failure kinds.
+/// </summary>
+public enum GADInAppResolution {
+	RESOLUTION_SUCCESS 			= 0,
+	RESOLUTION_FAILURE 			= 1,
+	RESOLUTION_INVALID_PRODUCT 	= 2,
+	RESOLUTION_CANCELLED 		= 3
+}
