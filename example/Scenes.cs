@@ -278,7 +278,7 @@ public static class Scenes
 		Box("LeftTurnCub", "Untagged", set, 560, 2, LegZ, 2, 4, 4);
 		Box("Mid", "Mid", set, LegX, 0, 60, 14, 2, 2);
 		string[] tags = { "Set1", "Set2", "ObjCrea", "Set4", "Set5" };
-		string[] parents = { "LPosZ", "2/PosZ", "ObjPos", "4/LPosZ", "5/PosZ" };
+		string[] parents = { "LPosZ", "2/PosZ", "ObjPos", "4/LPosZ", "5/PosZ2" };
 		Marker(tags[k - 1], parents[k - 1], set, LegX, 80, false);
 		Marker("Left", "PosZ", set, LegX, 90, false);
 		Box("CreateSet", "CreateSet", Make("NextSet", set, LegX, 0, 620), 0, 0, -60, 14, 2, 2);

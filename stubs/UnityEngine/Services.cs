@@ -107,8 +107,6 @@ namespace UnityEngine
 	/// </summary>
 	public class WWW
 	{
-		static HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-
 		public string text { get; private set; } = "";
 		public Texture2D texture { get; private set; } = new Texture2D(0, 0);
 
@@ -116,6 +114,7 @@ namespace UnityEngine
 		{
 			try
 			{
+				using HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 				byte[] bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult();
 				text = Encoding.UTF8.GetString(bytes);
 				texture.bytes = bytes;
