@@ -24,8 +24,16 @@ public static class Program
 	public static void Command(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
-		if (words[0].Length > 0 && !words[0].StartsWith("#"))
+		if (words[0].Length == 0 || words[0].StartsWith("#"))
+			return;
+		try
+		{
 			Run(words[0], words.Length > 1 ? words[1].Trim() : "");
+		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		{
+			Console.WriteLine("Bad arguments: " + line.Trim());
+		}
 	}
 
 	static void Run(string command, string arg)

@@ -153,6 +153,7 @@ public static class Scenes
 		Label("Score2", Make("PlayerScore", ui, 600, 48));
 		Label("HighScore", Make("PlayerHighScore", ui, -600, -67));
 		GameObject scores = Make("Scores", ui, 0, 847);
+		scores.AddComponent<GUISubmitScore>();
 		Button("SubmitYes", hud.SubmitYes, scores);
 		Button("SubmitNo", hud.SubmitNo, scores);
 		GameObject panel = Make("ExitPanel", ui, 520, 0);

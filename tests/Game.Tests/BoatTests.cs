@@ -184,7 +184,9 @@ public class BoatTests : GameTest
 	public void ReplayStartsAFreshRunAndHomeGoesToTheMenu()
 	{
 		LaterRun();
-		Do("wait 3\ntap TryAgainPage/Replay\nwait 0.1");
+		Do("wait 3\ntap TryAgainPage/Replay");
+		Assert.Equal("LoadingScreen", Application.loadedLevelName);
+		Do("wait 0.1");
 		Assert.Equal("RunOnWater", Application.loadedLevelName);
 		Assert.True(PlayerAnimations.Go);
 		Assert.Equal(new Vector3(0, -800, 0), At("TryAgainPage"));

@@ -48,11 +48,11 @@ public class GooglePlayTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(2600, 0, 1, "achievement_adrenaline_junkie")]
+	[InlineData(2500, 0, 1, "achievement_adrenaline_junkie")]
 	[InlineData(6000, 1, 2, "achievement_adrenaline_junkie, achievement_boostaholic")]
 	[InlineData(12000, 0, 3, "achievement_adrenaline_junkie, achievement_boostaholic, achievement_untouchable")]
 	[InlineData(25000, 2, 4, "achievement_adrenaline_junkie, achievement_boostaholic, achievement_untouchable, achievement_powerboat_hero")]
-	[InlineData(2600, 2, 2, null)]
+	[InlineData(2500, 2, 2, null)]
 	[InlineData(25000, 3, 3, null)]
 	public void ACrashAwardsOnlyAHigherDistanceTier(float distance, int before, int after, string shown)
 	{
