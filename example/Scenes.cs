@@ -197,7 +197,7 @@ public static class Scenes
 		boat.AddComponent<RandomCreation>();
 		boat.AddComponent<ResourcesCreation>();
 		boat.AddComponent<Randomm2>();
-		Make("RayCastCube", boat, 0, 1.5f, 1);
+		Make("RayCastCube", boat, 0, 3, 1);
 		Box("FirstSlide", "Untagged", boat, 0, 0, 55, 2, 1, 2).AddComponent<RaycastCube>();
 		Box("SecondSlide", "Untagged", boat, 0, 0, 55, 2, 1, 2).AddComponent<RaycastCube>();
 		Box("RayCube", "Untagged", boat, 0, 0, 12, 12, 2, 2);
