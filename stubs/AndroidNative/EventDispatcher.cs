@@ -7,14 +7,9 @@ namespace UnionAssets.FLE
 {
 	public class CEvent
 	{
-		public string name;
 		public object data;
 
-		public CEvent(string name, object data)
-		{
-			this.name = name;
-			this.data = data;
-		}
+		public CEvent(object data) { this.data = data; }
 	}
 
 	/// <summary>Calls every listener added under an event's name.</summary>
@@ -34,7 +29,7 @@ namespace UnionAssets.FLE
 				if (listener is Action plain)
 					plain();
 				else
-					((Action<CEvent>)listener)(new CEvent(eventName, data));
+					((Action<CEvent>)listener)(new CEvent(data));
 			}
 		}
 
