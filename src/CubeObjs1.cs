@@ -21,17 +21,17 @@ public class CubeObjs1 : MonoBehaviour
 			 EnemyCount = 1 ;
 
 		}
-		if(PlayerAnimations.Distance > 1000 && PlayerAnimations.Distance < 1500)
+		if(PlayerAnimations.Distance >= 1000 && PlayerAnimations.Distance < 1500)
 		{
 		     EnemyCount = 2 ;
 
 		}
 
-		if(PlayerAnimations.Distance > 1500 && PlayerAnimations.Distance < 2000)
+		if(PlayerAnimations.Distance >= 1500 && PlayerAnimations.Distance < 2000)
 		{
 			 EnemyCount = 5 ;
 		}
-		if(PlayerAnimations.Distance > 2000)
+		if(PlayerAnimations.Distance >= 2000)
 		{
 			 EnemyCount = 8 ;
 		}

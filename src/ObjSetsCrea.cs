@@ -81,9 +81,9 @@ public class ObjSetsCrea : MonoBehaviour
         {
             Value = 3;
         }
-        // The shuffled list is rebuilt only when a trigger has asked for it, and holds Value
-        // entries.
-        if (this.RandomNumPatrn)
+        // The shuffled list is rebuilt when a trigger has asked for it or Value has changed, so it
+        // always holds Value entries.
+        if (this.RandomNumPatrn || this.RandomNumbers_List.Count != Value)
         {
             this.RandomNumbers_List.Clear();
             // With Value 1 the list is just [0], so only Side[0] is used until the distance passes
@@ -134,13 +134,9 @@ public class ObjSetsCrea : MonoBehaviour
             for (this.i = 1; this.i < this.L; this.i++)
             {
                 //判断当前生成的障碍物当前位置是否与上次出现位置重复
-                if (this.TempChildNum != this.ChildNum)
-                {
-                    this.ChildNum = UnityEngine.Random.Range(0, 3);
-                }
-                // A repeat is replaced by a fixed shift, 0 to 2, 1 to 0, 2 to 1. If the previous
-                // pick differed, a new random pick is made; otherwise the shift alone decides, so
-                // runs can cycle.
+                this.ChildNum = UnityEngine.Random.Range(0, 3);
+                // A random pick that repeats the previous one is replaced by a fixed shift, 0 to 2,
+                // 1 to 0, 2 to 1.
                 if (this.TempChildNum == this.ChildNum)
                 {
                     if (this.TempChildNum == 0)
@@ -184,10 +180,7 @@ public class ObjSetsCrea : MonoBehaviour
             }
             for (this.i = 1; this.i < this.L; this.i++)
             {
-                if (this.TempChildNum != this.ChildNum)
-                {
-                    this.ChildNum = UnityEngine.Random.Range(0, 3);
-                }
+                this.ChildNum = UnityEngine.Random.Range(0, 3);
                 if (this.TempChildNum == this.ChildNum)
                 {
                     if (this.TempChildNum == 0)
@@ -245,10 +238,7 @@ public class ObjSetsCrea : MonoBehaviour
 
             for (this.i = 1; this.i < this.L; this.i++)
             {
-                if (this.TempChildNum != this.ChildNum)
-                {
-                    this.ChildNum = UnityEngine.Random.Range(0, 3);
-                }
+                this.ChildNum = UnityEngine.Random.Range(0, 3);
                 if (this.TempChildNum == this.ChildNum)
                 {
                     if (this.TempChildNum == 0)
@@ -306,10 +296,7 @@ public class ObjSetsCrea : MonoBehaviour
             }
             for (this.i = 1; this.i < this.L; this.i++)
             {
-                if (this.TempChildNum != this.ChildNum)
-                {
-                    this.ChildNum = UnityEngine.Random.Range(0, 3);
-                }
+                this.ChildNum = UnityEngine.Random.Range(0, 3);
                 if (this.TempChildNum == this.ChildNum)
                 {
                     if (this.TempChildNum == 0)
@@ -364,10 +351,7 @@ public class ObjSetsCrea : MonoBehaviour
             }
             for (this.i = 1; this.i < this.L; this.i++)
             {
-                if (this.TempChildNum != this.ChildNum)
-                {
-                    this.ChildNum = UnityEngine.Random.Range(0, 3);
-                }
+                this.ChildNum = UnityEngine.Random.Range(0, 3);
                 if (this.TempChildNum == this.ChildNum)
                 {
                     if (this.TempChildNum == 0)

@@ -49,6 +49,7 @@ public class PlayerAnimations : MonoBehaviour {
    Go = true;
    Fail = false;
    FailPage = false;
+   OnceOnly = false;
    FirstTime = PlayerPrefs.GetInt("FirstTime", FirstTime);
    Fuel = GameObject.Find("HealthBar").GetComponent<UISlider>().value;
    FirstHit = false;
@@ -147,7 +148,7 @@ public class PlayerAnimations : MonoBehaviour {
         }
 
         // This runs every frame while the tank is empty, so the panels are re-sprung each frame;
-        // OneTimeAddCall keeps the ad to one call per run.
+        // OneTimeAddCall keeps the ad, and ending the run as a fail, to once per run.
         if (GameObject.Find("HealthBar").GetComponent<UISlider>().value <= 0)
         {
             PlayerTurns.speed = 0;
@@ -163,6 +164,8 @@ public class PlayerAnimations : MonoBehaviour {
 				CBUIManager.ShowAd();
 
 				OneTimeAddCall=true;
+				Go = false;
+				Fail = true;
 			}
         }
 	
@@ -336,9 +339,7 @@ public class PlayerAnimations : MonoBehaviour {
 				
 				OneTimeAddCall=true;
 			}
-			// A stored PrevAchivValue of 3 skips all distance and fail checks, so the level 4
-			// distance award and the fail award cannot unlock from there.
-			if (PlayerPrefs.GetInt ("PrevAchivValue") != 3 && OneAchivUpdate == false) {
+			if (OneAchivUpdate == false) {
 				// Tiers: 2500 up to 5000 is 1, 5000 to 10000 is 2, above 10000 up to 20000 is 3,
 				// 20000 and up is 4. A tier is only picked if it is higher than the stored one;
 				// otherwise the value is 0.

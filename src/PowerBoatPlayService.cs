@@ -117,7 +117,7 @@ public class PowerBoatPlayService : MonoBehaviour
 		if(Application.loadedLevelName == "RunOnWater")
 		if(!GameObject.Find ("LeaderBoardFail").GetComponent<UIEventTrigger> ().onClick.Contains(new EventDelegate(LeaderBoardYes))){
 			print("EventAdded......");
-			GameObject.Find ("LeaderBoardFail").AddComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (LeaderBoardYes));
+			GameObject.Find ("LeaderBoardFail").GetComponent<UIEventTrigger> ().onClick.Add (new EventDelegate (LeaderBoardYes));
 			AssignLeadrFun = false;
 		}
 	}
@@ -336,8 +336,9 @@ public class PowerBoatPlayService : MonoBehaviour
 	private void OnAchivmentUpdated (CEvent e)
 	{
 		GooglePlayResult result = e.data as GooglePlayResult;
-		// ReadyToShowAchiv stays set here, so each later achievement update also opens the UI.
+		// Cleared here, so a batch of reports opens the UI once.
 		if (ReadyToShowAchiv) {
+			ReadyToShowAchiv = false;
 			showAchivmentsUI ();          
 		}
 	}
@@ -409,6 +410,7 @@ public class PowerBoatPlayService : MonoBehaviour
 
 	void OnDestroy ()
 	{
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
 		// Only touches singletons that still exist during teardown.
 		if (!SA_Singleton<GooglePlayConnection>.IsDestroyed) {
 			SA_Singleton<GooglePlayConnection>.instance.removeEventListener ("player_connected", OnPlayerConnected);

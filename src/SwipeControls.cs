@@ -49,7 +49,7 @@ public class SwipeControls : MonoBehaviour {
 				
 				else if(fp.y  - lp.y > 40)//down swipe
 				{	
-					upswipe = 1;
+					upswipe = 0;
 					moveright = 0;
 					moveleft = 0;	
 				}

@@ -66,12 +66,13 @@ public class XmlTest : MonoBehaviour
             }
 
             // FinishDownload sets the flag and it is cleared here, so icon downloads start once
-            // per finished list; F7 starts them without waiting.
+            // per finished list; F7 starts them without waiting, for the entries already read.
             if (Input.GetKeyDown(KeyCode.F7) || IsTextDwnlodComplt)// Total  4 URLs
             {
                 for (int i = 0; i < 4; i++)
                 {
-                   StartCoroutine(FinishDownload_Image(DataFrmXml[i,2] , TextursArr[i],i));
+                   if (DataFrmXml[i,2] != null)
+                       StartCoroutine(FinishDownload_Image(DataFrmXml[i,2] , TextursArr[i],i));
                 }
                 IsTextDwnlodComplt = false;
             }
@@ -138,7 +139,7 @@ public class XmlTest : MonoBehaviour
 
             xmldoc = doc;
 
-            XmlNodeList entries = xmldoc.ChildNodes[0].ChildNodes;
+            XmlNodeList entries = xmldoc.DocumentElement.ChildNodes;
             // Both loops are clamped to the array shape. For example, six entries of five fields
             // fill only 4 x 3, and a shorter list leaves the remaining cells null.
             int entryCount = Mathf.Min(entries.Count, DataFrmXml.GetLength(0));
@@ -148,8 +149,8 @@ public class XmlTest : MonoBehaviour
                 int fieldCount = Mathf.Min(fields.Count, DataFrmXml.GetLength(1));
                 for(int j = 0 ; j < fieldCount ; j++)
                 {
-                    // InnerXml keeps any nested markup, so each field is read as raw text.
-                    DataFrmXml[i , j] = fields[j].InnerXml;
+                    // InnerText gives the field's text unescaped, so "&amp;" reads as "&".
+                    DataFrmXml[i , j] = fields[j].InnerText;
                 }
             }
             IsTextDwnlodComplt = true;

@@ -33,7 +33,7 @@ public class camrotation : MonoBehaviour {
         // CamRot turns back.
         if(Input.GetKeyDown(KeyCode.W) || CamRot && !CamRot2)
         {	
-            if(transform.rotation.y < 320)
+            if(transform.eulerAngles.y < 320)
 			{
 				targetAngle += 60;
 				CamRot = false;

@@ -91,6 +91,9 @@ public class BoatTests : GameTest
 		Assert.Equal(0, PlayerTurns.speed);
 		Assert.Equal(Vector3.zero, At("TryAgainPage"));
 		Assert.Equal(1, Printed("Chartboost: interstitial ad shown and closed"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfFails"));
+		Do("key LeftArrow\nwait 1.5");
+		Assert.Equal(0, At("Player").x);
 	}
 
 	[Theory]
@@ -215,27 +218,49 @@ public class BoatTests : GameTest
 	}
 
 	[Fact]
-	public void ObstacleRowsNeverRepeatTheSameChildTwiceInARow()
+	public void ObstacleRowsPickTheirChildAtRandomButNeverTheSameTwiceInARow()
 	{
 		LaterRun();
+		for (int z = 290; z < 296; z += 2)
+		{
+			GameObject marker = new GameObject("Set1");
+			marker.tag = "Set1";
+			BoxCollider box = marker.AddComponent<BoxCollider>();
+			box.size = new Vector3(14, 2, 1);
+			box.isTrigger = true;
+			marker.transform.parent = new GameObject("LPosZ").transform;
+			marker.transform.parent.position = new Vector3(0, 0, z);
+		}
 		Find("JetBoat").transform.position = new Vector3(0, 0, 270);
 		Do("wait 1");
-		int[] rows = Enumerable.Range(13, 20).Select(n => Find("obj" + n)).TakeWhile(r => r != null)
+		int[] rows = Enumerable.Range(13, 60).Select(n => Find("obj" + n)).TakeWhile(r => r != null)
 			.Select(r => r.transform.childCount == 2 ? 2 : r.transform.GetChild(0).localPosition.x == 0 ? 0 : 1).ToArray();
-		Assert.True(rows.Length >= 7);
+		Assert.True(rows.Length >= 28);
 		for (int i = 1; i < rows.Length; i++)
 			Assert.NotEqual(rows[i - 1], rows[i]);
+		// Not the fixed cycle 0, 2, 1.
+		Assert.Contains(Enumerable.Range(1, rows.Length - 1), i => rows[i] != (rows[i - 1] + 2) % 3);
 	}
 
 	[Fact]
-	public void BelowSixTenthsFuelOneRowGetsOneFuelCan()
+	public void BelowSixTenthsFuelOneRowGetsOneFuelCanInEachRun()
 	{
-		LaterRun();
-		Find("HealthBar").GetComponent<UISlider>().value = 0.55f;
-		Find("JetBoat").transform.position = new Vector3(0, 0, 270);
-		Do("key LeftArrow\nwait 3");
-		Assert.Equal(1, Count("Enemies8(Clone)"));
-		Assert.Equal(0, CubeObjs1.Once);
+		for (int run = 0; run < 2; run++)
+		{
+			LaterRun();
+			Find("HealthBar").GetComponent<UISlider>().value = 0.55f;
+			Find("JetBoat").transform.position = new Vector3(0, 0, 270);
+			Do("key LeftArrow");
+			// The boat's wake clears a can it has passed, so the most seen at once is counted.
+			int cans = 0;
+			for (int frame = 0; frame < 90; frame++)
+			{
+				Engine.Frame(1f / 30);
+				cans = System.Math.Max(cans, Count("Enemies8(Clone)"));
+			}
+			Assert.Equal(1, cans);
+			Assert.Equal(0, CubeObjs1.Once);
+		}
 	}
 
 	[Theory]
@@ -245,7 +270,8 @@ public class BoatTests : GameTest
 	public void RowCreaturesComeFromTheKindsTheDistanceAllows(float distance, int kinds)
 	{
 		LaterRun();
-		Find("JetBoat").transform.position = new Vector3(0, 0, 270);
+		// Past the lane marker, so the row marker is the first trigger after the distance changes.
+		Find("JetBoat").transform.position = new Vector3(0, 0, 290);
 		Do("key LeftArrow");
 		PlayerAnimations.Distance = distance;
 		Do("wait 3.5");

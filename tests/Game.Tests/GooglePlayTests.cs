@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,24 +46,21 @@ public class GooglePlayTests : GameTest
 		string distance = Label("PlayerScore/Score2");
 		Do("tap Scores/SubmitYes\nwait 0.2\ntap LeaderBoardFail\nwait 0.1");
 		Assert.Equal(2, Printed("Google Play leaderboard leaderboard_powersurf: your best " + distance));
+		Assert.Single(Find("LeaderBoardFail").GetComponents<UIEventTrigger>());
 	}
 
 	[Theory]
 	[InlineData(2500, 0, 1, "achievement_adrenaline_junkie")]
 	[InlineData(6000, 1, 2, "achievement_adrenaline_junkie, achievement_boostaholic")]
 	[InlineData(12000, 0, 3, "achievement_adrenaline_junkie, achievement_boostaholic, achievement_untouchable")]
-	[InlineData(25000, 2, 4, "achievement_adrenaline_junkie, achievement_boostaholic, achievement_untouchable, achievement_powerboat_hero")]
+	[InlineData(25000, 3, 4, "achievement_adrenaline_junkie, achievement_boostaholic, achievement_untouchable, achievement_powerboat_hero")]
 	[InlineData(2500, 2, 2, null)]
-	[InlineData(25000, 3, 3, null)]
-	public void ACrashAwardsOnlyAHigherDistanceTier(float distance, int before, int after, string shown)
+	public void ACrashAwardsOnlyAHigherDistanceTierAndShowsTheAchievementsOnce(float distance, int before, int after, string shown)
 	{
 		PlayerPrefs.SetInt("PrevAchivValue", before);
 		CrashFromTheMenu(distance);
 		Assert.Equal(after, PlayerPrefs.GetInt("PrevAchivValue"));
-		if (shown == null)
-			Assert.DoesNotContain(Engine.Log, l => l.StartsWith(Unlocked));
-		else
-			Assert.Contains(Unlocked + shown, Engine.Log);
+		Assert.Equal(shown == null ? new string[0] : new[] { Unlocked + shown }, Engine.Log.Where(l => l.StartsWith(Unlocked)));
 	}
 
 	[Theory]

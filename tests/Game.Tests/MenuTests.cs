@@ -48,7 +48,7 @@ public class MenuTests : GameTest
 		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
 		server.Start();
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
-		string list = "<apps>" + string.Concat(new[] { "a", "b", "c", "d" }.Select(n =>
+		string list = "<?xml version=\"1.0\"?><apps>" + string.Concat(new[] { "a", "b", "c", "d" }.Select(n =>
 			"<app><name>" + n + "</name><link>http://games.test/" + n + "</link><icon>http://games.test/" + n + ".png</icon></app>")) + "</apps>";
 		new Thread(() => Answer(server, list)) { IsBackground = true }.Start();
 
