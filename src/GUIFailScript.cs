@@ -36,7 +36,7 @@ public class GUIFailScript : MonoBehaviour {
 		if(GUIMenuScript.IsMusic==1)
 		{
 			GameObject.Find ("MusicPA").GetComponent<UISprite>().spriteName = "musicPA";
-			MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().mute=false;
+			MenuSound.GetComponent<AudioSource>().mute=false;
             // This key differs from the "IsMusic" key that the toggles below and GUIMenuScript
             // use.
             PlayerPrefs.SetInt("GUIMenuScript.IsMusic", GUIMenuScript.IsMusic);
@@ -46,7 +46,7 @@ public class GUIFailScript : MonoBehaviour {
 		else
 		{
 			GameObject.Find ("MusicPA").GetComponent<UISprite>().spriteName = "MMusicPA";
-			MenuSound.GetComponent<AudioSource>().GetComponent<AudioSource>().mute=true;
+			MenuSound.GetComponent<AudioSource>().mute=true;
             PlayerPrefs.SetInt("GUIMenuScript.IsMusic", GUIMenuScript.IsMusic);
             Onetime = 0;
 		}
@@ -59,7 +59,7 @@ public class GUIFailScript : MonoBehaviour {
 			// health bar not empty.
 			if(!PauseButtPrss && !PlayerAnimations.FailPage && GameObject.Find("HealthBar").GetComponent<UISlider>().value != 0)
 			{
-				JetskiSound.GetComponent<AudioSource>().GetComponent<AudioSource>().mute=false;
+				JetskiSound.GetComponent<AudioSource>().mute=false;
 			}
             Onetime = 0;
 		}
@@ -68,7 +68,7 @@ public class GUIFailScript : MonoBehaviour {
 		{
 			GameObject.Find ("SoundPA").GetComponent<UISprite>().spriteName = "MSoundPA";
             PlayerPrefs.SetInt("GUIMenuScript.IsSound", GUIMenuScript.IsSound);
-			JetskiSound.GetComponent<AudioSource>().GetComponent<AudioSource>().mute=true;
+			JetskiSound.GetComponent<AudioSource>().mute=true;
             Onetime = 0;
 		}
 	}

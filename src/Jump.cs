@@ -49,18 +49,18 @@ public class Jump : MonoBehaviour
         }
         if (this.IsSound)
         {
-            this.SoundBg.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = false;
-            this.SoundCrash.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = false;
-            this.SoundJump.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = false;
-            this.SoundBg.GetComponent<AudioSource>().GetComponent<AudioSource>().playOnAwake = true;
-            this.SoundBg.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            this.SoundBg.GetComponent<AudioSource>().mute = false;
+            this.SoundCrash.GetComponent<AudioSource>().mute = false;
+            this.SoundJump.GetComponent<AudioSource>().mute = false;
+            this.SoundBg.GetComponent<AudioSource>().playOnAwake = true;
+            this.SoundBg.GetComponent<AudioSource>().Play();
         }
         else
         {
-            this.SoundBg.GetComponent<AudioSource>().GetComponent<AudioSource>().playOnAwake = false;
-            this.SoundBg.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = true;
-            this.SoundCrash.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = true;
-            this.SoundJump.GetComponent<AudioSource>().GetComponent<AudioSource>().mute = true;
+            this.SoundBg.GetComponent<AudioSource>().playOnAwake = false;
+            this.SoundBg.GetComponent<AudioSource>().mute = true;
+            this.SoundCrash.GetComponent<AudioSource>().mute = true;
+            this.SoundJump.GetComponent<AudioSource>().mute = true;
         }
         // IsPause starts true on every load; this script only sets it, never reads it.
         IsPause = true;
@@ -170,7 +170,7 @@ public class Jump : MonoBehaviour
 
     public void Single()
     {
-        this.SoundJump.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+        this.SoundJump.GetComponent<AudioSource>().Play();
         this.Player.GetComponent<Animation>().Play("Jump1");
         // Jump1 runs at 1.35x; its length at that speed sets how long a single hop blocks input.
         this.Player.GetComponent<Animation>()["Jump1"].speed = 1.35f;
@@ -182,7 +182,7 @@ public class Jump : MonoBehaviour
 
     public void Double()
     {
-        this.SoundJump.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+        this.SoundJump.GetComponent<AudioSource>().Play();
         this.Player.GetComponent<Animation>().Play("Jump2");
         this.Player.GetComponent<Animation>()["Jump2"].speed = 1f;
         Jump.Jump_6 = true;
@@ -232,7 +232,7 @@ public class Jump : MonoBehaviour
             // Slides the retry panel into view; KidDown uses strength 2, KidBack uses 10 because
             // time is frozen just after.
             SpringPanel.Begin(GameObject.Find("TryAgainPage"), new Vector3(0f, 0f, 0f), 2f);
-            this.SoundCrash.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            this.SoundCrash.GetComponent<AudioSource>().Play();
         }
         if (Other.gameObject.tag == "KidBack")
         {
@@ -242,7 +242,7 @@ public class Jump : MonoBehaviour
             SpringPanel.Begin(GameObject.Find("TryAgainPage"), new Vector3(0f, 0f, 0f), 10f);
             // timeScale 0 freezes play, which also makes the button handlers ignore input.
             Time.timeScale = 0f;
-            this.SoundCrash.GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+            this.SoundCrash.GetComponent<AudioSource>().Play();
         }
     }
 

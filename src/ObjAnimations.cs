@@ -24,7 +24,7 @@ public class ObjAnimations : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().gameObject.name == "RayCube")
+        if (other.gameObject.name == "RayCube")
         {
             if (base.gameObject.tag == "Enemies1")
             {

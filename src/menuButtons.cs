@@ -22,8 +22,8 @@ public class menuButtons : MonoBehaviour {
 		{
 			GameObject.Find("Sound_Button").GetComponent<UISprite>().spriteName = "sound";
 			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().mute = false;
-			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().GetComponent<AudioSource>().playOnAwake = true;
-			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().playOnAwake = true;
+			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().Play();
 			VolButtPrss = false;
 		}
 		Help = 0;
@@ -96,7 +96,7 @@ public class menuButtons : MonoBehaviour {
 			VolButtPrss = false;
 			PlayerPrefs.SetInt("Vol",0);
 			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().mute = false;
-			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().GetComponent<AudioSource>().Play();
+			GameObject.Find("Sounds_MenuSound").GetComponent<AudioSource>().Play();
 		}
 	}
 	
