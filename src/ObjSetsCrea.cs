@@ -103,8 +103,7 @@ public class ObjSetsCrea : MonoBehaviour
         if (Other.gameObject.tag == "Set1" && Other.gameObject.transform.parent != null)
         {
             UnityEngine.Object.Destroy(Other.gameObject);
-            string name = Other.gameObject.transform.parent.name;
-            switch (name)
+            switch (Other.gameObject.transform.parent.name)
             {
                 case "RPosX":
                     this.L = UnityEngine.Random.Range(8, 10);
@@ -153,7 +152,7 @@ public class ObjSetsCrea : MonoBehaviour
                     }
                 }
                 //生成可前行障碍物
-                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * (float)this.i / (float)this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + (float)this.i * this.sign * this.xvalue2 / (float)this.L), Quaternion.Euler(0f, (float)ObjSetsCrea.Rotation, 0f));
+                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * this.i / this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + this.i * this.sign * this.xvalue2 / this.L), Quaternion.Euler(0f, ObjSetsCrea.Rotation, 0f));
                 this.TempChildNum = this.ChildNum;
                 // A Timer is added to every spawned obstacle.
                 AddObj.gameObject.AddComponent<Timer>();
@@ -165,8 +164,7 @@ public class ObjSetsCrea : MonoBehaviour
         if (Other.gameObject.tag == "ObjCrea" && Other.gameObject.transform.parent != null)
         {
             UnityEngine.Object.Destroy(Other.gameObject);
-            string name = Other.gameObject.transform.parent.name;
-            switch (name)
+            switch (Other.gameObject.transform.parent.name)
             {
                 // Only a parent named "ObjPos" sets the row values; any other parent reuses
                 // whatever the last trigger left.
@@ -196,7 +194,7 @@ public class ObjSetsCrea : MonoBehaviour
                         this.ChildNum = 1;
                     }
                 }
-                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * (float)this.i / (float)this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + (float)this.i * this.sign * this.xvalue2 / (float)this.L), Quaternion.Euler(0f, (float)ObjSetsCrea.Rotation, 0f));
+                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * this.i / this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + this.i * this.sign * this.xvalue2 / this.L), Quaternion.Euler(0f, ObjSetsCrea.Rotation, 0f));
                 this.TempChildNum = this.ChildNum;
                 AddObj.gameObject.AddComponent<Timer>();
                 AddObj.gameObject.name = "obj" + this.num;
@@ -207,8 +205,7 @@ public class ObjSetsCrea : MonoBehaviour
         if (Other.gameObject.tag == "Set2" && Other.gameObject.transform.parent != null)
         {
             UnityEngine.Object.Destroy(Other.gameObject);
-            string name = Other.gameObject.transform.parent.name;
-            switch (name)
+            switch (Other.gameObject.transform.parent.name)
             {
                 // The "2/" and "5/" NegX rows use sign -1, so obstacles run toward negative x.
                 case "2/RNegX":
@@ -254,7 +251,7 @@ public class ObjSetsCrea : MonoBehaviour
                         this.ChildNum = 1;
                     }
                 }
-                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * (float)this.i / (float)this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + (float)this.i * this.sign * this.xvalue2 / (float)this.L), Quaternion.Euler(0f, (float)ObjSetsCrea.Rotation, 0f));
+                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * this.i / this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + this.i * this.sign * this.xvalue2 / this.L), Quaternion.Euler(0f, ObjSetsCrea.Rotation, 0f));
                 this.TempChildNum = this.ChildNum;
                 AddObj.gameObject.AddComponent<Timer>();
                 AddObj.gameObject.name = "obj" + this.num;
@@ -267,8 +264,7 @@ public class ObjSetsCrea : MonoBehaviour
         if (Other.gameObject.tag == "Set5" && Other.gameObject.transform.parent != null)
         {
             UnityEngine.Object.Destroy(Other.gameObject);
-            string name = Other.gameObject.transform.parent.name;
-            switch (name)
+            switch (Other.gameObject.transform.parent.name)
             {
                 case "5/RNegX":
                     this.L = UnityEngine.Random.Range(10, 12);
@@ -312,7 +308,7 @@ public class ObjSetsCrea : MonoBehaviour
                         this.ChildNum = 1;
                     }
                 }
-                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * (float)this.i / (float)this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + (float)this.i * this.sign * this.xvalue2 / (float)this.L), Quaternion.Euler(0f, (float)ObjSetsCrea.Rotation, 0f));
+                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * this.i / this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + this.i * this.sign * this.xvalue2 / this.L), Quaternion.Euler(0f, ObjSetsCrea.Rotation, 0f));
                 this.TempChildNum = this.ChildNum;
                 AddObj.gameObject.AddComponent<Timer>();
                 AddObj.gameObject.name = "obj" + this.num;
@@ -323,8 +319,7 @@ public class ObjSetsCrea : MonoBehaviour
         if (Other.gameObject.tag == "Set4" && Other.gameObject.transform.parent != null)
         {
             UnityEngine.Object.Destroy(Other.gameObject);
-            string name = Other.gameObject.transform.parent.name;
-            switch (name)
+            switch (Other.gameObject.transform.parent.name)
             {
                 case "4/RPosX":
                     this.L = UnityEngine.Random.Range(10, 12);
@@ -367,7 +362,7 @@ public class ObjSetsCrea : MonoBehaviour
                         this.ChildNum = 1;
                     }
                 }
-                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * (float)this.i / (float)this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + (float)this.i * this.sign * this.xvalue2 / (float)this.L), Quaternion.Euler(0f, (float)ObjSetsCrea.Rotation, 0f));
+                GameObject AddObj = UnityEngine.Object.Instantiate(this.Side[this.RandomNumbers_List[UnityEngine.Random.Range(0, this.Value)]].transform.GetChild(this.ChildNum).gameObject, new Vector3(Other.gameObject.transform.parent.position.x + this.sign * this.xvalue * this.i / this.L, Other.gameObject.transform.parent.position.y, Other.gameObject.transform.parent.position.z + this.i * this.sign * this.xvalue2 / this.L), Quaternion.Euler(0f, ObjSetsCrea.Rotation, 0f));
                 this.TempChildNum = this.ChildNum;
                 AddObj.gameObject.AddComponent<Timer>();
                 AddObj.gameObject.name = "obj" + this.num;
