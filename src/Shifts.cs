@@ -108,10 +108,10 @@ public class Shifts : MonoBehaviour {
 				swipeDistanceX = Mathf.Abs(lp.x-fp.x);
 				swipeDistanceY = Mathf.Abs(lp.y-fp.y);
 	
-				// Atan2(x, y) measures from straight up with clockwise positive, and 57.29578
+				// Atan2(x, y) measures from straight up with clockwise positive, and Rad2Deg
 				// converts radians to degrees. A pure right swipe gives 90, a pure left -90 and a
 				// pure up 0.
-				angle = Mathf.Atan2(lp.x-fp.x, lp.y-fp.y) * 57.29578f;
+				angle = Mathf.Atan2(lp.x-fp.x, lp.y-fp.y) * Mathf.Rad2Deg;
 					
 				// A right swipe must be within 30 degrees of horizontal and more than 10 pixels
 				// sideways. The timeScale check blocks input while paused.
