@@ -98,10 +98,10 @@ public class CubeObjs1 : MonoBehaviour
 	/// Yields each value from min up to, but not including, the upper bound once, in random order.
 	/// For example, (0, 5) yields a permutation of 0-4.
 	/// </summary>
-	IEnumerable<int> UniqueRandom(int minInclusive,int maxInclusive)
+	IEnumerable<int> UniqueRandom(int minInclusive,int maxExclusive)
 	{
 		List<int> candidates = new List<int>();
-		for(int i=minInclusive;i<maxInclusive;i++)
+		for(int i=minInclusive;i<maxExclusive;i++)
 		{
 			candidates.Add(i);
 		}

@@ -50,13 +50,13 @@ public class ObjSetsCrea : MonoBehaviour
     }
 
     /// <summary>
-    /// Yields every value from minInclusive up to, but not including, maxInclusive once in random
-    /// order; despite the name the upper bound is exclusive. (0, 3) might give 2, 0, 1.
+    /// Yields every value from minInclusive up to, but not including, maxExclusive once in random
+    /// order. (0, 3) might give 2, 0, 1.
     /// </summary>
-    private System.Collections.Generic.IEnumerable<int> UniqueRandom(int minInclusive, int maxInclusive)
+    private IEnumerable<int> UniqueRandom(int minInclusive, int maxExclusive)
     {
         List<int> candidates = new List<int>();
-        for (int i = minInclusive; i < maxInclusive; i++)
+        for (int i = minInclusive; i < maxExclusive; i++)
         {
             candidates.Add(i);
         }

@@ -50,10 +50,10 @@ public class RandomCreation: MonoBehaviour{
 	/// Yields each integer from min up to but excluding max once, in random order. For example,
 	/// (0,3) gives a permutation of 0, 1, 2.
 	/// </summary>
-	IEnumerable<int> UniqueRandom(int minInclusive,int maxInclusive)
+	IEnumerable<int> UniqueRandom(int minInclusive,int maxExclusive)
 	{
 		List<int> candidates = new List<int>();
-		for (int i = minInclusive; i < maxInclusive; i++)
+		for (int i = minInclusive; i < maxExclusive; i++)
 		{
 			candidates.Add(i);
 		}

@@ -38,10 +38,10 @@ public class ResourcesCreation: MonoBehaviour {
 			RandomNumPatrn = false;
 		}
 	}
-	IEnumerable<int> UniqueRandom(int minInclusive,int maxInclusive)
+	IEnumerable<int> UniqueRandom(int minInclusive,int maxExclusive)
 	{
 		List<int> candidates = new List<int>();
-		for (int i = minInclusive; i < maxInclusive; i++)
+		for (int i = minInclusive; i < maxExclusive; i++)
 		{
 			candidates.Add(i);
 		}
